@@ -11,7 +11,6 @@ using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Globalization;
 using IxteRia.MFServiceRef;
-using IxteRia.DTO;
 using IxteRia.Model;
 using IxteRia.TestMFServiceRef;
 

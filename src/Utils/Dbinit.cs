@@ -7,7 +7,7 @@ namespace IxteRia.Utils
     class Dbinit
     {
         string baza = @"Db\IxteRia.sdf";
-        string password = "DB_PASSWORD_PLACEHOLDER";
+        string password = "YOUR_DB_PASSWORD";
 
         public bool SprDb()
         {

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Diagnostics;
 using System.Windows.Input;
@@ -64,6 +65,68 @@ namespace IxteRia.ViewModel
         else
           Debug.Fail(msg);
       }
+    }
+  }
+
+
+  /// <summary>
+  /// Base of the view models: keeps the controller and the data shown, and closes or activates its
+  /// view through the IView handlers joined in the constructor.
+  /// </summary>
+  public abstract class BaseViewModel : ObservableObject
+  {
+    public event ViewModelClosingEventHandler ViewModelClosing;
+    public event ViewModelActivatingEventHandler ViewModelActivating;
+
+    protected BaseViewModel()
+    {
+    }
+
+    protected BaseViewModel(IController controller, IView view)
+    {
+      Controller = controller;
+      if (view != null)
+      {
+        view.DataContext = this;
+        ViewModelClosing += view.ViewModelClosingHandler;
+        ViewModelActivating += view.ViewModelActivatingHandler;
+      }
+    }
+
+    public IController Controller { get; private set; }
+
+    private readonly ObservableCollection<BaseViewModel> childViewModels = new ObservableCollection<BaseViewModel>();
+    public ObservableCollection<BaseViewModel> ChildViewModels
+    {
+      get { return childViewModels; }
+    }
+
+    private BaseViewData viewData;
+    public BaseViewData ViewData
+    {
+      get { return viewData; }
+      set
+      {
+        if (value != viewData)
+        {
+          viewData = value;
+          RaisePropertyChanged("ViewData");
+        }
+      }
+    }
+
+    public void CloseViewModel(bool? dialogResult)
+    {
+      var handler = ViewModelClosing;
+      if (handler != null)
+        handler(dialogResult);
+    }
+
+    public void ActivateViewModel()
+    {
+      var handler = ViewModelActivating;
+      if (handler != null)
+        handler();
     }
   }
 

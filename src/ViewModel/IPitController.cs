@@ -2,7 +2,6 @@ using System;
 using Messengers;
 using System.Collections.ObjectModel;
 using System.Windows.Controls;
-using MahApps.Metro.Controls.Dialogs;
 
 namespace IxteRia.ViewModel
 {

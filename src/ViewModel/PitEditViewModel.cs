@@ -1,4 +1,4 @@
-using IxteRia.ViewModel.Messengers;
+using Messengers;
 using IxteRia.ViewModel;
 
 

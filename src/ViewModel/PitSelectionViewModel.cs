@@ -1,6 +1,6 @@
 using System;
 using System.Linq;
-using IxteRia.ViewModel.Messengers;
+using Messengers;
 
 namespace IxteRia.ViewModel
 {
@@ -352,8 +352,10 @@ namespace IxteRia.ViewModel
     private void ObeyUserSelectedItemCommand()
     {
         // Unlike the SelectedItem setter, this sends the edit request again without flipping the
-        // mark.
+        // mark, then opens the row for editing.
         PitController.PitSelectedForEdit(this.SelectedItem, this);
+        if (this.SelectedItem != null)
+            PitController.EditPit(this.SelectedItem.PitId, this);
     }
 
     private void ObeyUserDeleteItemCommand()

@@ -1,6 +1,6 @@
 using System.Windows.Controls;
 using System.Windows.Input;
-using IxteRia.Messengers;
+using Messengers;
 using IxteRia.Utils;
 
 namespace IxteRia.ViewModel

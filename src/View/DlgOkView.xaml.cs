@@ -1,0 +1,10 @@
+namespace IxteRia.View
+{
+    public partial class DlgOkView : BaseView
+    {
+        public DlgOkView()
+        {
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,10 @@
+namespace IxteRia.View
+{
+    public partial class PitEditView : BaseView
+    {
+        public PitEditView()
+        {
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,10 @@
+namespace IxteRia.View
+{
+    public partial class PitSelectionView : BaseView
+    {
+        public PitSelectionView()
+        {
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,10 @@
+namespace IxteRia.View
+{
+    public partial class PitWyborMFView : BaseView
+    {
+        public PitWyborMFView()
+        {
+            InitializeComponent();
+        }
+    }
+}
