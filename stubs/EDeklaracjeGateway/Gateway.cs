@@ -162,7 +162,9 @@ namespace EDeklaracjeGateway
 
         private static string Upo(string refId, Dokument dok, XmlDocument doc)
         {
-            XmlNode naglowek = doc.SelectSingleNode("/*[local-name() = 'Deklaracja']/*[local-name() = 'Naglowek']");
+            // The program sends an enveloping signature: the declaration stands inside ds:Object.
+            XmlNode deklaracja = doc.SelectSingleNode("//*[local-name() = 'Deklaracja']");
+            XmlNode naglowek = deklaracja?.SelectSingleNode("*[local-name() = 'Naglowek']");
             XmlNode pesel = doc.SelectSingleNode("//*[local-name() = 'PESEL']");
             XmlDsigC14NTransform c14n = new XmlDsigC14NTransform();
             c14n.LoadInput(doc);
@@ -176,7 +178,7 @@ namespace EDeklaracjeGateway
                 // SHA-256 of the bytes as received, and of the canonical form (C14N) of the document.
                 w.WriteElementString("SkrotDokumentu", Skrot(new MemoryStream(dok.Bajty)));
                 w.WriteElementString("SkrotZlozonejStruktury", Skrot((Stream)c14n.GetOutput(typeof(Stream))));
-                w.WriteElementString("NazwaStrukturyLogicznej", doc.DocumentElement.NamespaceURI);
+                w.WriteElementString("NazwaStrukturyLogicznej", deklaracja?.NamespaceURI ?? "");
                 w.WriteElementString("DataWplyniecia", dok.DataWplyniecia.ToString("yyyy-MM-ddTHH:mm:ss"));
                 w.WriteElementString("StempelCzasu", DateTime.Now.ToString("yyyy-MM-ddTHH:mm:ss.fffzzz"));
                 w.WriteElementString("KodUrzedu", naglowek?.SelectSingleNode("*[local-name() = 'KodUrzedu']")?.InnerText ?? "");

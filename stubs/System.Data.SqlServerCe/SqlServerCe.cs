@@ -60,7 +60,9 @@ namespace System.Data.SqlServerCe
             return new SqliteConnectionStringBuilder
             {
                 DataSource = ((string)plik).Replace('\\', Path.DirectorySeparatorChar),
-                Mode = mode
+                Mode = mode,
+                // SQL Server Compact keeps no pool: a closed connection lets go of the file.
+                Pooling = false
             }.ToString();
         }
 

@@ -62,6 +62,8 @@ namespace IxteRia.Tests
         public Pit Dodaj(Pit pit)
         {
             pit.id = Pity.Count == 0 ? 1 : Pity.Max(p => p.id) + 1;
+            // Never null in rows that InsertListOfPits adds.
+            pit.formularz = pit.formularz ?? "PIT-11";
             Pity.Add(pit);
             return pit;
         }
@@ -120,4 +122,58 @@ namespace IxteRia.Tests
             return true;
         }
     }
+}
+
+namespace IxteRia.Tests
+{
+    using System.Net;
+    using System.Security.Cryptography;
+    using System.Security.Cryptography.Xml;
+    using System.ServiceModel;
+    using System.Xml;
+
+    /// <summary>
+    /// The gateway stand-in on the port of this exe's config, and declarations signed for it.
+    /// </summary>
+    static class Bramka
+    {
+        static HttpListener listener;
+
+        public static void Uruchom()
+        {
+            if (listener == null)
+                listener = EDeklaracjeGateway.Gateway.Start(18731);
+        }
+
+        public static string Deklaracja(string pesel)
+        {
+            return "<Deklaracja xmlns=\"http://crd.gov.pl/wzor/2018/12/28/6927/\"><Naglowek><KodFormularza kodSystemowy=\"PIT-11 (24)\">PIT-11</KodFormularza><Rok>2018</Rok><KodUrzedu>1471</KodUrzedu></Naglowek>"
+                + "<Podmiot2><OsobaFizyczna>" + (pesel == null ? "<NIP>1234563218</NIP>" : "<PESEL>" + pesel + "</PESEL>") + "<ImiePierwsze>JAN</ImiePierwsze><Nazwisko>KOWALSKI</Nazwisko></OsobaFizyczna></Podmiot2></Deklaracja>";
+        }
+
+        /// <summary>An enveloped XML signature whose KeyInfo carries the public key.</summary>
+        public static string Podpisz(string xml)
+        {
+            XmlDocument doc = new XmlDocument { PreserveWhitespace = true };
+            doc.LoadXml(xml);
+            RSA klucz = RSA.Create();
+            SignedXml podpis = new SignedXml(doc) { SigningKey = klucz };
+            Reference reference = new Reference("");
+            reference.AddTransform(new XmlDsigEnvelopedSignatureTransform());
+            podpis.AddReference(reference);
+            podpis.KeyInfo.AddClause(new RSAKeyValue(klucz));
+            podpis.ComputeSignature();
+            doc.DocumentElement.AppendChild(doc.ImportNode(podpis.GetXml(), true));
+            return doc.OuterXml;
+        }
+    }
+
+    // Mono's WCF looks for the config's contract names among the types of the loaded assemblies
+    // and stops at IxteRia.exe, whose WPF types it cannot load; finding these first, it goes on to
+    // the endpoints of the config.
+    [ServiceContract(ConfigurationName = "TestMFServiceRef.GateServicePortType")]
+    interface MonoTestGateContract { [OperationContract] void Brak(); }
+
+    [ServiceContract(ConfigurationName = "MFServiceRef.GateServicePortType")]
+    interface MonoGateContract { [OperationContract] void Brak(); }
 }
