@@ -3,7 +3,12 @@ using System.Collections.Generic;
 using System.Data.SqlServerCe;
 using System.IO;
 using System.Linq;
+using System.Net;
 using System.Reflection;
+using System.Security.Cryptography;
+using System.Security.Cryptography.Xml;
+using System.ServiceModel;
+using System.Xml;
 using IxteRia.Controller;
 using IxteRia.Model;
 using IxteRia.Service;
@@ -122,15 +127,6 @@ namespace IxteRia.Tests
             return true;
         }
     }
-}
-
-namespace IxteRia.Tests
-{
-    using System.Net;
-    using System.Security.Cryptography;
-    using System.Security.Cryptography.Xml;
-    using System.ServiceModel;
-    using System.Xml;
 
     /// <summary>
     /// The gateway stand-in on the port of this exe's config, and declarations signed for it.
