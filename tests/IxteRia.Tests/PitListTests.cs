@@ -79,6 +79,27 @@ namespace IxteRia.Tests
         }
 
         [Fact]
+        public void EditingSavesNameAndTaxpayerOnlyAndReloadsTheList()
+        {
+            var service = new PamiecPitService();
+            service.Dodaj(new Pit { nazwa = "a.xml", podatnik = "KOWALSKI JAN", rok = "2018", statusLokalny = "PODPISANY", xmlorig = "<Deklaracja/>" });
+            var controller = new TestPitController(service);
+            var lista = new PitSelectionViewModel(controller, null, "WSZYSTKIE", "WSZYSTKIE", "WSZYSTKIE");
+            var edycja = new PitEditViewModel(controller, null) { ViewData = controller.GetPitEditViewData(1) };
+            var dane = (PitEditViewData)edycja.ViewData;
+            Assert.Equal("KOWALSKI JAN", dane.Podatnik);
+
+            dane.Nazwa = "b.xml";
+            dane.Podatnik = "NOWAK ANNA";
+            edycja.SaveCommand.Execute(null);
+            Assert.Equal("b.xml", service.Pity[0].nazwa);
+            Assert.Equal("NOWAK ANNA", service.Pity[0].podatnik);
+            Assert.Equal("PODPISANY", service.Pity[0].statusLokalny);
+            Assert.Equal("<Deklaracja/>", service.Pity[0].xmlorig);
+            Assert.Equal("b.xml", ((PitSelectionViewData)lista.ViewData).Pits.Single().Nazwa);
+        }
+
+        [Fact]
         public void AddingAFileThatIsNotADeclarationReturnsItsPath()
         {
             string notXml = Path.GetTempFileName();
