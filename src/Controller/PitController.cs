@@ -35,6 +35,7 @@ namespace IxteRia.Controller
             {
                 InfoDlg("Proszę zainstalować .Net Framework 4.7.1 lub nowszy", false, null);
                 Application.Current.Shutdown();
+                return;
             }
             ShowViewPitSelection();
         }

@@ -96,34 +96,36 @@ namespace IxteRia.Service
                     insertQuery = insertQuery + " where id=@id";
                 }
 
-                SqlCeConnection cn = new SqlCeConnection("Data Source=" + Path.Combine(Path.GetDirectoryName(Assembly.GetEntryAssembly().Location), "Db\\IxteRia.sdf") + "; Password = 'YOUR_DB_PASSWORD'");
-                cn.Open();
-                SqlCeCommand command = cn.CreateCommand();
-                command.CommandText = insertQuery;
-                // Every field is bound, whichever subset pola names, so each listed column finds
-                // its parameter.
-                command.Parameters.AddWithValue("@id", data.id);
-                command.Parameters.AddWithValue("@nazwa", data.nazwa);
-                command.Parameters.AddWithValue("@folder", data.folder);
-                command.Parameters.AddWithValue("@formularz", data.formularz);
-                command.Parameters.AddWithValue("@podatnik", data.podatnik);
-                command.Parameters.AddWithValue("@dataXML", data.dataXML);
-                command.Parameters.AddWithValue("@dataWysylki", data.dataWysylki);
-                command.Parameters.AddWithValue("@statusLokalny", data.statusLokalny);
-                command.Parameters.AddWithValue("@statusWysylki", data.statusWysylki);
-                command.Parameters.AddWithValue("@opisStatusWys", data.opisStatusWys);
-                command.Parameters.AddWithValue("@identWys", data.identWys);
-                command.Parameters.AddWithValue("@plikUPO", data.plikUPO);
-                command.Parameters.AddWithValue("@dataPobUPO", data.dataPobUPO);
-                command.Parameters.AddWithValue("@rok", data.rok);
-                command.Parameters.AddWithValue("@xmlorig", data.xmlorig);
-                command.Parameters.AddWithValue("@xmlsigned", data.xmlsigned);
-                command.Parameters.AddWithValue("@UPO", data.UPO);
-                command.Parameters.AddWithValue("@zaznaczony", data.zaznaczony);
-                command.Parameters.AddWithValue("@testowy", data.testowy);
-                command.CommandType = CommandType.Text;
-                command.ExecuteNonQuery();
-                cn.Close();
+                using (SqlCeConnection cn = new SqlCeConnection("Data Source=" + Path.Combine(Path.GetDirectoryName(Assembly.GetEntryAssembly().Location), "Db\\IxteRia.sdf") + "; Password = 'YOUR_DB_PASSWORD'"))
+                {
+                    cn.Open();
+                    SqlCeCommand command = cn.CreateCommand();
+                    command.CommandText = insertQuery;
+                    // Every field is bound, whichever subset pola names, so each listed column finds
+                    // its parameter.
+                    command.Parameters.AddWithValue("@id", data.id);
+                    command.Parameters.AddWithValue("@nazwa", data.nazwa);
+                    command.Parameters.AddWithValue("@folder", data.folder);
+                    command.Parameters.AddWithValue("@formularz", data.formularz);
+                    command.Parameters.AddWithValue("@podatnik", data.podatnik);
+                    command.Parameters.AddWithValue("@dataXML", data.dataXML);
+                    command.Parameters.AddWithValue("@dataWysylki", data.dataWysylki);
+                    command.Parameters.AddWithValue("@statusLokalny", data.statusLokalny);
+                    command.Parameters.AddWithValue("@statusWysylki", data.statusWysylki);
+                    command.Parameters.AddWithValue("@opisStatusWys", data.opisStatusWys);
+                    command.Parameters.AddWithValue("@identWys", data.identWys);
+                    command.Parameters.AddWithValue("@plikUPO", data.plikUPO);
+                    command.Parameters.AddWithValue("@dataPobUPO", data.dataPobUPO);
+                    command.Parameters.AddWithValue("@rok", data.rok);
+                    command.Parameters.AddWithValue("@xmlorig", data.xmlorig);
+                    command.Parameters.AddWithValue("@xmlsigned", data.xmlsigned);
+                    command.Parameters.AddWithValue("@UPO", data.UPO);
+                    command.Parameters.AddWithValue("@zaznaczony", data.zaznaczony);
+                    command.Parameters.AddWithValue("@testowy", data.testowy);
+                    command.CommandType = CommandType.Text;
+                    command.ExecuteNonQuery();
+                    cn.Close();
+                }
             }
             catch (Exception e)
             {
@@ -138,33 +140,35 @@ namespace IxteRia.Service
         {
             try
             {
-                SqlCeConnection cn = new SqlCeConnection("Data Source=" + Path.Combine(Path.GetDirectoryName(Assembly.GetEntryAssembly().Location), "Db\\IxteRia.sdf") + "; Password = 'YOUR_DB_PASSWORD'");
-                cn.Open();
-                SqlCeCommand command = cn.CreateCommand();
-                // Only the listed columns are inserted. The sending and UPO columns are left for
-                // the database to fill.
-                command.CommandText = "insert into Pit(nazwa,folder,formularz,podatnik,rok,statusLokalny,dataXML,xmlorig,xmlsigned,zaznaczony,testowy) values(@nazwa,@folder,@formularz,@podatnik,@rok,@statusLokalny,@dataXML,@xmlorig,@xmlsigned,@zaznaczony,@testowy)";
-                command.Parameters.AddWithValue("@nazwa", data.nazwa);
-                command.Parameters.AddWithValue("@folder", data.folder);
-                command.Parameters.AddWithValue("@formularz", data.formularz);
-                command.Parameters.AddWithValue("@podatnik", data.podatnik);
-                command.Parameters.AddWithValue("@dataXML", data.dataXML);
-                command.Parameters.AddWithValue("@dataWysylki", data.folder);
-                command.Parameters.AddWithValue("@statusLokalny", data.statusLokalny);
-                command.Parameters.AddWithValue("@statusWysylki", data.statusWysylki);
-                command.Parameters.AddWithValue("@opisStatusWys", data.opisStatusWys);
-                command.Parameters.AddWithValue("@identWys", data.identWys);
-                command.Parameters.AddWithValue("@plikUPO", data.plikUPO);
-                command.Parameters.AddWithValue("@dataPobUPO", data.dataPobUPO);
-                command.Parameters.AddWithValue("@rok", data.rok);
-                command.Parameters.AddWithValue("@xmlorig", data.xmlorig);
-                command.Parameters.AddWithValue("@xmlsigned", data.xmlsigned);
-                command.Parameters.AddWithValue("@UPO", data.UPO);
-                command.Parameters.AddWithValue("@zaznaczony", data.zaznaczony);
-                command.Parameters.AddWithValue("@testowy", data.testowy);
-                command.CommandType = CommandType.Text;
-                command.ExecuteNonQuery();
-                cn.Close();
+                using (SqlCeConnection cn = new SqlCeConnection("Data Source=" + Path.Combine(Path.GetDirectoryName(Assembly.GetEntryAssembly().Location), "Db\\IxteRia.sdf") + "; Password = 'YOUR_DB_PASSWORD'"))
+                {
+                    cn.Open();
+                    SqlCeCommand command = cn.CreateCommand();
+                    // Only the listed columns are inserted. The sending and UPO columns are left for
+                    // the database to fill.
+                    command.CommandText = "insert into Pit(nazwa,folder,formularz,podatnik,rok,statusLokalny,dataXML,xmlorig,xmlsigned,zaznaczony,testowy) values(@nazwa,@folder,@formularz,@podatnik,@rok,@statusLokalny,@dataXML,@xmlorig,@xmlsigned,@zaznaczony,@testowy)";
+                    command.Parameters.AddWithValue("@nazwa", data.nazwa);
+                    command.Parameters.AddWithValue("@folder", data.folder);
+                    command.Parameters.AddWithValue("@formularz", data.formularz);
+                    command.Parameters.AddWithValue("@podatnik", data.podatnik);
+                    command.Parameters.AddWithValue("@dataXML", data.dataXML);
+                    command.Parameters.AddWithValue("@dataWysylki", data.folder);
+                    command.Parameters.AddWithValue("@statusLokalny", data.statusLokalny);
+                    command.Parameters.AddWithValue("@statusWysylki", data.statusWysylki);
+                    command.Parameters.AddWithValue("@opisStatusWys", data.opisStatusWys);
+                    command.Parameters.AddWithValue("@identWys", data.identWys);
+                    command.Parameters.AddWithValue("@plikUPO", data.plikUPO);
+                    command.Parameters.AddWithValue("@dataPobUPO", data.dataPobUPO);
+                    command.Parameters.AddWithValue("@rok", data.rok);
+                    command.Parameters.AddWithValue("@xmlorig", data.xmlorig);
+                    command.Parameters.AddWithValue("@xmlsigned", data.xmlsigned);
+                    command.Parameters.AddWithValue("@UPO", data.UPO);
+                    command.Parameters.AddWithValue("@zaznaczony", data.zaznaczony);
+                    command.Parameters.AddWithValue("@testowy", data.testowy);
+                    command.CommandType = CommandType.Text;
+                    command.ExecuteNonQuery();
+                    cn.Close();
+                }
             }
             catch(Exception e)
             {
@@ -213,17 +217,19 @@ namespace IxteRia.Service
         {
             try
             {
-                SqlCeConnection cn = new SqlCeConnection("Data Source=" + Path.Combine(Path.GetDirectoryName(Assembly.GetEntryAssembly().Location), "Db\\IxteRia.sdf") + "; Password = 'YOUR_DB_PASSWORD'");
-                cn.Open();
-                DbCommand command = cn.CreateCommand();
-                command.CommandText = "delete from Pit where Id=@id";
-                DbParameter parametr = command.CreateParameter();
-                parametr.ParameterName = "@id";
-                parametr.Value = id;
-                command.Parameters.Add(parametr);
-                command.CommandType = CommandType.Text;
-                command.ExecuteNonQuery();
-                cn.Close();
+                using (SqlCeConnection cn = new SqlCeConnection("Data Source=" + Path.Combine(Path.GetDirectoryName(Assembly.GetEntryAssembly().Location), "Db\\IxteRia.sdf") + "; Password = 'YOUR_DB_PASSWORD'"))
+                {
+                    cn.Open();
+                    DbCommand command = cn.CreateCommand();
+                    command.CommandText = "delete from Pit where Id=@id";
+                    DbParameter parametr = command.CreateParameter();
+                    parametr.ParameterName = "@id";
+                    parametr.Value = id;
+                    command.Parameters.Add(parametr);
+                    command.CommandType = CommandType.Text;
+                    command.ExecuteNonQuery();
+                    cn.Close();
+                }
             }
             catch (Exception e)
             {
@@ -277,8 +283,9 @@ namespace IxteRia.Service
             {
                 pom = Path.GetFileName(plik);
                 // The record id comes from the file name up to its first dot. For example,
-                // "17.xml" updates the row with id 17. A name with no leading digits before a dot
-                // leaves the parse to fail.
+                // "17.xml" updates the row with id 17. A name with no leading digits before a dot,
+                // or with no dot, gives id 0, which matches no row.
+                importId = 0;
                 int separator = pom.IndexOf('.');
                 if (separator > 0)
                     int.TryParse(pom.Substring(0, separator), out importId);
@@ -481,46 +488,48 @@ namespace IxteRia.Service
 
             try
             {
-                SqlCeConnection cn = new SqlCeConnection("Data Source=" + Path.Combine(Path.GetDirectoryName(Assembly.GetEntryAssembly().Location), "Db\\IxteRia.sdf") + "; Password = 'YOUR_DB_PASSWORD'");
-                cn.Open();
-                SqlCeCommand command = cn.CreateCommand();
-                string insertQuery = "Update Pit set zaznaczony=@zaznaczony ";
-                // WHERE is added only if at least one filter is set. Otherwise every row gets the
-                // new mark.
-                if (!string.IsNullOrEmpty(formularz) || !string.IsNullOrEmpty(rok) || !string.IsNullOrEmpty(statusLokalny))
-                    insertQuery = insertQuery + "where ";
-                if (!string.IsNullOrEmpty(formularz))
-                    insertQuery = insertQuery + "formularz=@formularz";
-                if (!string.IsNullOrEmpty(rok))
+                using (SqlCeConnection cn = new SqlCeConnection("Data Source=" + Path.Combine(Path.GetDirectoryName(Assembly.GetEntryAssembly().Location), "Db\\IxteRia.sdf") + "; Password = 'YOUR_DB_PASSWORD'"))
                 {
-                    // Each condition adds "and" only when an earlier one is present. For example,
-                    // only rok and statusLokalny set gives "where  rok=@rok and
-                    // statusLokalny=@statusLokalny".
-                    if (string.IsNullOrEmpty(formularz))
-                        insertQuery = insertQuery + " rok=@rok";
-                    else
-                        insertQuery = insertQuery + " and rok=@rok";
+                    cn.Open();
+                    SqlCeCommand command = cn.CreateCommand();
+                    string insertQuery = "Update Pit set zaznaczony=@zaznaczony ";
+                    // WHERE is added only if at least one filter is set. Otherwise every row gets the
+                    // new mark.
+                    if (!string.IsNullOrEmpty(formularz) || !string.IsNullOrEmpty(rok) || !string.IsNullOrEmpty(statusLokalny))
+                        insertQuery = insertQuery + "where ";
+                    if (!string.IsNullOrEmpty(formularz))
+                        insertQuery = insertQuery + "formularz=@formularz";
+                    if (!string.IsNullOrEmpty(rok))
+                    {
+                        // Each condition adds "and" only when an earlier one is present. For example,
+                        // only rok and statusLokalny set gives "where  rok=@rok and
+                        // statusLokalny=@statusLokalny".
+                        if (string.IsNullOrEmpty(formularz))
+                            insertQuery = insertQuery + " rok=@rok";
+                        else
+                            insertQuery = insertQuery + " and rok=@rok";
+                    }
+                    if (!string.IsNullOrEmpty(statusLokalny))
+                    {
+                        if (string.IsNullOrEmpty(formularz) && string.IsNullOrEmpty(rok))
+                            insertQuery = insertQuery + " statusLokalny=@statusLokalny";
+                        else
+                            insertQuery = insertQuery + " and statusLokalny=@statusLokalny";
+                    }
+
+                    command.CommandText = insertQuery;
+
+                    command.Parameters.AddWithValue("@zaznaczony", zazn);
+                    // All three filter parameters are bound even when their condition was not added to
+                    // the text.
+                    command.Parameters.AddWithValue("@formularz", formularz);
+                    command.Parameters.AddWithValue("@rok", rok);
+                    command.Parameters.AddWithValue("@statusLokalny", statusLokalny);
+
+                    command.CommandType = CommandType.Text;
+                    command.ExecuteNonQuery();
+                    cn.Close();
                 }
-                if (!string.IsNullOrEmpty(statusLokalny))
-                {
-                    if (string.IsNullOrEmpty(formularz) && string.IsNullOrEmpty(rok))
-                        insertQuery = insertQuery + " statusLokalny=@statusLokalny";
-                    else
-                        insertQuery = insertQuery + " and statusLokalny=@statusLokalny";
-                }
-
-                command.CommandText = insertQuery;
-
-                command.Parameters.AddWithValue("@zaznaczony", zazn);
-                // All three filter parameters are bound even when their condition was not added to
-                // the text.
-                command.Parameters.AddWithValue("@formularz", formularz);
-                command.Parameters.AddWithValue("@rok", rok);
-                command.Parameters.AddWithValue("@statusLokalny", statusLokalny);
-
-                command.CommandType = CommandType.Text;
-                command.ExecuteNonQuery();
-                cn.Close();
             }
             catch (Exception e)
             {

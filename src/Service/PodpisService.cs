@@ -250,7 +250,7 @@ namespace IxteRia.Service
         /// <summary>
         /// Tworzymy obsługę XADES obiektu i właściwości signingProperyties
         /// </summary>
-        private void DodajXadesObject()
+        private bool DodajXadesObject()
         {
             try
             {
@@ -273,9 +273,12 @@ namespace IxteRia.Service
             }
             catch (Exception ex)
             {
-                // Errors are only shown, so signing goes on without XAdES properties.
+                // The error is shown and false stops signing, since without XAdES properties the
+                // result would be a plain XML signature.
                 MessageBox.Show("Błąd: " + ex.ToString());
+                return false;
             }
+            return true;
         }
         /// <summary>
         /// Podpisuje XadesSignedXml. (Wcześniej dodany certyfikat, dodanie atrybutów xades)
@@ -310,7 +313,9 @@ namespace IxteRia.Service
                 return null;
             }
             // Dodaje atrybuty XAdES
-            DodajXadesObject();
+            if (DodajXadesObject() == false) {
+                return null;
+            }
             // Wszystkie edycje kończy podpisanie całego XMLa
             if (Podpisz() == false) {
                 return null;

@@ -35,9 +35,9 @@ namespace IxteRia.Utils
             });
             foreach (DataGridColumn columnInfo in columnInfos)
             {
-                // Columns are matched by Header; saved entries with no matching column are
-                // skipped.
-                DataGridColumn currentColumn = dg.Columns.FirstOrDefault(col => col.Header == columnInfo.Header);
+                // Columns are matched by the value of Header; saved entries with no matching
+                // column are skipped.
+                DataGridColumn currentColumn = dg.Columns.FirstOrDefault(col => Equals(col.Header, columnInfo.Header));
                 if (currentColumn != null)
                 {
                     currentColumn.SortDirection = columnInfo.SortDirection;

@@ -27,17 +27,15 @@ namespace IxteRia.Utils
             else
             {
 
-                // Failures here propagate; only CreateTable failures are caught, so this method
-                // never returns false.
-                SqlCeEngine en = new SqlCeEngine(connectionString);
-                en.CreateDatabase();
+                // Failures here propagate; a CreateTable failure is caught and returns false.
+                using (SqlCeEngine en = new SqlCeEngine(connectionString))
+                    en.CreateDatabase();
 
-                CreateTable();
-                return true;
+                return CreateTable();
             }
         }
 
-        public void CreateTable()
+        public bool CreateTable()
         {
             string connectionString = string.Format("DataSource=\"{0}\"; Password='{1}'", baza, password);
             try
@@ -55,9 +53,13 @@ namespace IxteRia.Utils
             }
             catch (SqlCeException err)
             {
-                // Errors are only shown to the user, so startup continues without the table.
+                // The error is shown and the new file removed, so the next start creates the
+                // database again instead of accepting it without the table.
                 MessageBox.Show(err.Message.ToString());
+                File.Delete(baza);
+                return false;
             }
+            return true;
         }
     }
 }

@@ -21,9 +21,11 @@ namespace IxteRia.ViewModel
       }
       set
       {
-        // Every assignment flips the row's Zaznaczony mark and then asks the controller to open
+        // Every assignment of a row flips its Zaznaczony mark and then asks the controller to open
         // the row for editing. The flip comes first, so the controller already sees the new mark.
-        value.Zaznaczony = !value.Zaznaczony;
+        // Null, when the grid clears its selection, only clears SelectedItem.
+        if (value != null)
+          value.Zaznaczony = !value.Zaznaczony;
 
         PitController.PitSelectedForEdit(value, this);
         selectedItem = value;

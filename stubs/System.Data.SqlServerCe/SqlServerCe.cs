@@ -17,7 +17,7 @@ namespace System.Data.SqlServerCe
         }
     }
 
-    public class SqlCeEngine
+    public class SqlCeEngine : IDisposable
     {
         private readonly string connectionString;
 
@@ -40,6 +40,11 @@ namespace System.Data.SqlServerCe
                     throw new SqlCeException(e.Message, e);
                 }
             }
+        }
+
+        // Each call opens and closes its own connection, so there is nothing left to release.
+        public void Dispose()
+        {
         }
     }
 

@@ -76,6 +76,11 @@ namespace IxteRia.Tests
 
             vm.SelectedItem = ((PitSelectionViewData)vm.ViewData).Pits[0];
             Assert.False(service.Pity[0].zaznaczony);
+
+            // A reload clears the grid's selection, which hands the setter null.
+            vm.SelectedItem = null;
+            Assert.Null(vm.SelectedItem);
+            Assert.False(service.Pity[0].zaznaczony);
         }
 
         [Fact]
