@@ -37,19 +37,19 @@ namespace IxteRia.Service
                     // The filtering happens in memory after loading the whole table. Comparison
                     // ignores case and surrounding spaces, and an empty or null filter matches all
                     // rows.
-                    if (!row.Field<string>("formularz").ToString().ToUpper().Trim().Equals(formularz.ToUpper().Trim()))
+                    if (!row.Field<string>("formularz").ToUpper().Trim().Equals(formularz.ToUpper().Trim()))
                         continue;
                 }
 
                 if (!string.IsNullOrEmpty(rok))
                 {
-                    if (!row.Field<string>("rok").ToString().ToUpper().Trim().Equals(rok.ToUpper().Trim()))
+                    if (!row.Field<string>("rok").ToUpper().Trim().Equals(rok.ToUpper().Trim()))
                         continue;
                 }
 
                 if (!string.IsNullOrEmpty(statusLokalny))
                 {
-                    if (!row.Field<string>("statusLokalny").ToString().ToUpper().Trim().Equals(statusLokalny.ToUpper().Trim()))
+                    if (!row.Field<string>("statusLokalny").ToUpper().Trim().Equals(statusLokalny.ToUpper().Trim()))
                         continue;
                 }
 
@@ -289,8 +289,6 @@ namespace IxteRia.Service
                 int separator = pom.IndexOf('.');
                 if (separator > 0)
                     int.TryParse(pom.Substring(0, separator), out importId);
-
-                string xml = File.ReadAllText(plik);
 
                 // Only id and the three listed columns are filled, and only those columns reach
                 // the UPDATE, so the other stored fields stay unchanged.

@@ -65,7 +65,7 @@ namespace IxteRia.Service
                 my.Open(OpenFlags.OpenExistingOnly);
                 // FindByTimeValid with DateTime.Now offers only certificates valid at this moment;
                 // validOnly false skips chain checks.
-                X509Certificate2Collection fcollection = (X509Certificate2Collection)my.Certificates.Find(X509FindType.FindByTimeValid, DateTime.Now, false);
+                X509Certificate2Collection fcollection = my.Certificates.Find(X509FindType.FindByTimeValid, DateTime.Now, false);
                 X509Certificate2Collection scollection = X509Certificate2UI.SelectFromCollection(fcollection, "Certyfikaty", "Wybierz certyfikat", X509SelectionFlag.SingleSelection);
 
                 // Null is returned when the dialog is cancelled or nothing is selected.
@@ -141,7 +141,7 @@ namespace IxteRia.Service
                 // The cast throws for non-RSA keys or CNG-backed keys; the catch turns that into
                 // false.
                 RSACryptoServiceProvider rsaKey = (RSACryptoServiceProvider)(certyf.PrivateKey);// Klucz prywtny
-                xadesSignedXml.SigningKey = (AsymmetricAlgorithm)rsaKey;//Ustawiam klucz XadesSignedXML
+                xadesSignedXml.SigningKey = rsaKey;//Ustawiam klucz XadesSignedXML
 
                 KeyInfo keyInfo = new KeyInfo();
                 //Używam podpisu X509 z certyfikatu

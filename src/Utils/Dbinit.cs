@@ -55,7 +55,7 @@ namespace IxteRia.Utils
             {
                 // The error is shown and the new file removed, so the next start creates the
                 // database again instead of accepting it without the table.
-                MessageBox.Show(err.Message.ToString());
+                MessageBox.Show(err.Message);
                 File.Delete(baza);
                 return false;
             }
