@@ -846,12 +846,12 @@ namespace IxteRia.Controller
         private BaseView GetPitWyborMFView(PitSelectionViewData listaPits, BaseViewModel daddy)
         {
             var pitView = new PitWyborMFView();
-            var pitEditPresentationModel = new PitWyborMFViewModel(this, pitView, listaPits);
-            pitEditPresentationModel.ViewData = listaPits;
+            var pitWyborMFPresentationModel = new PitWyborMFViewModel(this, pitView, listaPits);
+            pitWyborMFPresentationModel.ViewData = listaPits;
 
             if (daddy != null)
             {
-                daddy.ChildViewModels.Add(pitEditPresentationModel);
+                daddy.ChildViewModels.Add(pitWyborMFPresentationModel);
             }
 
             return pitView;
@@ -860,12 +860,12 @@ namespace IxteRia.Controller
         private BaseView GetPrintPitView(PrintPitViewData listaPits, BaseViewModel daddy)
         {
             var pitView = new PrintPitView();
-            var pitEditPresentationModel = new PrintPitViewModel(this, pitView);
-            pitEditPresentationModel.ViewData = listaPits;
+            var printPitPresentationModel = new PrintPitViewModel(this, pitView);
+            printPitPresentationModel.ViewData = listaPits;
 
             if (daddy != null)
             {
-                daddy.ChildViewModels.Add(pitEditPresentationModel);
+                daddy.ChildViewModels.Add(printPitPresentationModel);
             }
 
             return pitView;

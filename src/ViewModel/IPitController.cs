@@ -14,7 +14,7 @@ namespace IxteRia.ViewModel
         PitSelectionViewData GetPitSelectionViewData(String formularzFilter, String rokFilter, String stanFilter);
 
         void PitSelectedForEdit(PitListItemViewData data, BaseViewModel daddy);
-        void EditPit(int customerId, BaseViewModel daddy);
+        void EditPit(int pitId, BaseViewModel daddy);
         void UpdatePit(PitEditViewData data);
         void DeletePit(PitListItemViewData data);
 

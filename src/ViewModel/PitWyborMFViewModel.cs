@@ -60,10 +60,10 @@ namespace IxteRia.ViewModel
         /// <param name="message"></param>
         private void HandlePitSelectedForEditMessage(Message message)
         {
-            PitListItemViewData acct = message.Payload as PitListItemViewData;
+            PitListItemViewData pitData = message.Payload as PitListItemViewData;
             // Claims the message only when its id matches this view's PitId. ViewData must be a
             // PitEditViewData or the cast throws.
-            if (acct != null && acct.PitId == ((PitEditViewData)ViewData).PitId)
+            if (pitData != null && pitData.PitId == ((PitEditViewData)ViewData).PitId)
             {
                 message.HandledStatus = MessageHandledStatus.HandledCompleted;
                 ActivateViewModel();
